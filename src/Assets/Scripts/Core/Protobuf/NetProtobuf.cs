@@ -473,4 +473,15 @@ namespace gameProtobuf
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
+
+    [ProtoContract(Name = @"GameStatus")]
+    public enum GameStatus
+    {
+
+        [ProtoEnum(Name = @"OK", Value = 0)]
+        OK = 0,
+
+        [ProtoEnum(Name = @"ERROR", Value = 1)]
+        ERROR = 1
+    }
 }
