@@ -20,7 +20,7 @@ namespace NetProtobuf.Tests
             return Serializer.Deserialize<T>(new MemoryStream(bytes));
         }
 
-        private static PlayerData NewPlayer(string name)
+        private static PlayerPackage NewPackage(string name)
         {
             var player = new PlayerData { Id = "p1", Name = name, Timestamp = 1700000000, Seed = 42 };
             player.Transform = new Transform { CurrentScene = "Town", PreviousScene = "Forest" };
@@ -28,7 +28,7 @@ namespace NetProtobuf.Tests
             player.Flags.Add("intro_done");
             player.Inventory.AddRange(new ulong[] { 7, ulong.MaxValue });
             player.PasswordManager.Add("mail:secret");
-            return player;
+            return new PlayerPackage { PlayerData = player, WorldItems = new WorldItems(), Collections = new Collections() };
         }
 
         [Fact]
@@ -40,7 +40,7 @@ namespace NetProtobuf.Tests
             item.Dialog.Add(new DialogMap { Key = "hello", Value = "Hi there" });
             item.Question = new Question { Dialog = "Open?", Answer = "yes" };
             item.Question.Choices.AddRange(new[] { "yes", "no" });
-            var package = new PlayerPackage { PlayerData = NewPlayer("Ann"), WorldItems = new WorldItems(), Collections = new Collections() };
+            var package = NewPackage("Ann");
             package.WorldItems.List.Add(item);
             package.Collections.List.Add(new Collection { Type = 1, Ammount = 2, Total = 5, Flag = "c", Dialog = "d", Enabled = true, Level = "L1" });
 
@@ -78,9 +78,8 @@ namespace NetProtobuf.Tests
         [Fact]
         public void GameMsgCarriesPayloadByTypeAndReportsErrors()
         {
-            var package = new PlayerPackage { PlayerData = NewPlayer("Bob"), WorldItems = new WorldItems(), Collections = new Collections() };
-            var playerMsg = FromBytes<GameMsg>(ToBytes(new GameMsg { Type = GameMsg.GameType.PLAYER, Data = ToBytes(NewPlayer("Ann")) }));
-            var packageMsg = FromBytes<GameMsg>(ToBytes(new GameMsg { Type = GameMsg.GameType.PACKAGE, Data = ToBytes(package) }));
+            var playerMsg = FromBytes<GameMsg>(ToBytes(new GameMsg { Type = GameMsg.GameType.PLAYER, Data = ToBytes(NewPackage("Ann").PlayerData) }));
+            var packageMsg = FromBytes<GameMsg>(ToBytes(new GameMsg { Type = GameMsg.GameType.PACKAGE, Data = ToBytes(NewPackage("Bob")) }));
 
             Assert.Equal(GameStatus.OK, playerMsg.Status);
             Assert.Equal("Ann", Assert.IsType<PlayerData>(Payload(playerMsg)).Name);
@@ -125,8 +124,7 @@ namespace NetProtobuf.Tests
         [Fact]
         public void BytesCutShortAreRejected()
         {
-            var package = new PlayerPackage { PlayerData = NewPlayer("Ann"), WorldItems = new WorldItems(), Collections = new Collections() };
-            var bytes = ToBytes(package);
+            var bytes = ToBytes(NewPackage("Ann"));
 
             var error = Record.Exception(() => FromBytes<PlayerPackage>(bytes[..(bytes.Length - 3)]));
 
